@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace FSM {
+	public enum Transition
+	{
+		NullTransition = 0,
+	}
+}
