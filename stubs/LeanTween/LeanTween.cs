@@ -27,6 +27,7 @@ class Tween : MonoBehaviour {
 		t.time = time;
 	}
 
+	// ends on the value at the frame of its end time, whatever float time has lost on the way
 	void Update() {
 		float done = (Time.time - start) / time;
 		Vector3 value = done >= 0.999f ? to : from + (to - from) * done;

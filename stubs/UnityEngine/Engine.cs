@@ -51,8 +51,7 @@ namespace UnityEngine {
 				Vector3 p = c.transform.position, size = c.scaledSize;
 				float distance = (p.z - size.z / 2 - ray.origin.z) / ray.direction.z;
 				Vector3 at = ray.origin + ray.direction * distance;
-				if(distance >= 0 && (distance < nearest || hitInfo.transform == null && distance <= nearest)
-					&& Math.Abs(at.x - p.x) <= size.x / 2 && Math.Abs(at.y - p.y) <= size.y / 2) {
+				if(distance >= 0 && distance < nearest && Math.Abs(at.x - p.x) <= size.x / 2 && Math.Abs(at.y - p.y) <= size.y / 2) {
 					nearest = distance;
 					hitInfo.transform = c.transform;
 				}
