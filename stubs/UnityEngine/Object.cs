@@ -1,6 +1,7 @@
 // Stands in for Unity's engine (UnityEngine.Object and GameObject): only what the game's scripts call.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -146,9 +147,9 @@ namespace UnityEngine {
 		// the method of that name on each MonoBehaviour, with the value where it takes one
 		internal void SendMessage(string methodName, object value, bool withValue, SendMessageOptions options) {
 			bool received = false;
-			foreach(Component c in components.ToArray()) {
+			foreach(MonoBehaviour c in components.OfType<MonoBehaviour>().ToArray()) {
 				MethodInfo m = (withValue ? Host.Method(c.GetType(), methodName, 1) : null) ?? Host.Method(c.GetType(), methodName, 0);
-				if(c is MonoBehaviour && m != null) {
+				if(m != null) {
 					Host.Call(c, m, m.GetParameters().Length == 1 ? new object[] { value } : null);
 					received = true;
 				}
