@@ -23,7 +23,7 @@ public class WaveEvent : System.IComparable<WaveEvent> {
 	public WaveEvent(string m, float t) {
 		method = m;
 		time = t;
-		targetComponent = GameObject.Find ("GameManager").GetComponent (typeof(GameManager));;
+		targetComponent = GameObject.Find ("GameManager").GetComponent (typeof(GameManager));
 	}
 
 	
