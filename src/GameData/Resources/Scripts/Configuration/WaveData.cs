@@ -656,36 +656,36 @@ public class WaveConfig{
 
 
 
-		Wave waveNineTeen = new Wave ();
-		waveNineTeen.id = 19;
+		Wave waveNineteen = new Wave ();
+		waveNineteen.id = 19;
 		
-		waveNineTeen.speed = 60.0f;
-		waveNineTeen.time = 20.0f;
+		waveNineteen.speed = 60.0f;
+		waveNineteen.time = 20.0f;
 		
-		waveNineTeen.enemyProb = 0.7f;
-		waveNineTeen.enemyFormationProb = 0.2f;
-		waveNineTeen.enemyFormationAttackSpeed = 30f;
-		waveNineTeen.enemyFormationAttackDelay = 3f;
-		waveNineTeen.enemyFormationSwarmAnger = 0.3f;
-		waveNineTeen.enemyFormationsLimit = 2;
-		waveNineTeen.enemyFormationSpawnCooldown = 4.0f;
-		waveNineTeen.enemySpeedRange = new Vector2 (8.0f, 10.0f);
+		waveNineteen.enemyProb = 0.7f;
+		waveNineteen.enemyFormationProb = 0.2f;
+		waveNineteen.enemyFormationAttackSpeed = 30f;
+		waveNineteen.enemyFormationAttackDelay = 3f;
+		waveNineteen.enemyFormationSwarmAnger = 0.3f;
+		waveNineteen.enemyFormationsLimit = 2;
+		waveNineteen.enemyFormationSpawnCooldown = 4.0f;
+		waveNineteen.enemySpeedRange = new Vector2 (8.0f, 10.0f);
 		
-		waveNineTeen.enemyXMoveProb = 0.9f;
-		waveNineTeen.enemyYMoveProb = 0.7f;
-		waveNineTeen.enemyZMoveProb = 0.5f;
+		waveNineteen.enemyXMoveProb = 0.9f;
+		waveNineteen.enemyYMoveProb = 0.7f;
+		waveNineteen.enemyZMoveProb = 0.5f;
 		
-		waveNineTeen.barrierProb = 0.15f;
-		waveNineTeen.powerupDropProb = 0;
+		waveNineteen.barrierProb = 0.15f;
+		waveNineteen.powerupDropProb = 0;
 		
-		waveNineTeen.events.Add (new WaveEvent ("spawnBarrierType", "left_blue", 18.0f));
-		waveNineTeen.events.Add (new WaveEvent ("spawnBarrierType", "right_blue", 18.0f));
+		waveNineteen.events.Add (new WaveEvent ("spawnBarrierType", "left_blue", 18.0f));
+		waveNineteen.events.Add (new WaveEvent ("spawnBarrierType", "right_blue", 18.0f));
 		
-		waveNineTeen.events.Add (new WaveEvent ("spawnBarrierType", "top_blue", 19.0f));
-		waveNineTeen.events.Add (new WaveEvent ("spawnBarrierType", "bottom_blue", 19.0f));
+		waveNineteen.events.Add (new WaveEvent ("spawnBarrierType", "top_blue", 19.0f));
+		waveNineteen.events.Add (new WaveEvent ("spawnBarrierType", "bottom_blue", 19.0f));
 		
-		waveNineTeen.events.Sort ();
-		waves.Add (waveNineTeen);
+		waveNineteen.events.Sort ();
+		waves.Add (waveNineteen);
 
 
 
